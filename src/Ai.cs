@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public enum AIState { Idle, Patrol, Attacking, TurnPosition };
+public enum TargetBehavior {Static, Moving, Flying };

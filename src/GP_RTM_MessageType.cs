@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public enum GP_RTM_MessageType:int
+{
+	Reliable,Unreliable
+
+}
