@@ -45,7 +45,7 @@ public class soundEffects : MonoBehaviour {
 	void Update () {
 		if (!soundPlayed && gameplay.gameEnd) {
 			Play_WinSound();
-			gameplay.gameEnd = true;
+			gameplay.gameEnd = false;
 		}
 		
 		if (!soundPlayed && gameplay.lvlfail) {

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Taxi : MonoBehaviour {
+
+	public static int park;
+}
