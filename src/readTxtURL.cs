@@ -16,7 +16,6 @@ public class readTxtURL : MonoBehaviour {
     public void Start()
     {
         StartCoroutine(rndCheck());
-        StartCoroutine(Check());
 
     }
 
@@ -65,6 +64,7 @@ public class readTxtURL : MonoBehaviour {
             btnObject.SetActive(false);
             btnObject1.SetActive(false);
         }
+        StartCoroutine(Check());
 
     }
 
@@ -78,7 +78,8 @@ public class readTxtURL : MonoBehaviour {
             if (w.error != null)
             {
                 Debug.Log("Error .. " + w.error);
-                
+                btnObject.SetActive(false);
+                btnObject1.SetActive(false);
             }
             else
             {

@@ -121,7 +121,7 @@ public class ScriptTests
         promo.btnObject1 = new GameObject("button 1");
         var images = new[] { promo.btnObject.AddComponent<Image>(), promo.btnObject1.AddComponent<Image>() };
 
-        Run(3);
+        Run(4);
         var records = new WWW("http://www.promo-host.example/titles.txt").text;
         Assert.Contains($"{promo.rndNumber}|{promo.appTitle}|{promo.linkURL}|{promo.iconURL}", records);
         var icon = new WWW(promo.iconURL).texture;
