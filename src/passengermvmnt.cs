@@ -12,14 +12,14 @@ public class passengermvmnt : MonoBehaviour {
 	public Animator anim;
 	public GameObject helicoptercontrol;
 
-	bool yes;
+	bool walking;
 	bool no;
 	public static int passdrop;
 
 	// Use this for initialization
 	void Start ()
 	{
-		yes = false;
+		walking = false;
 		anim = GetComponent<Animator> ();
 		passdrop = 0;
 		manreceive = 0;
@@ -33,7 +33,7 @@ public class passengermvmnt : MonoBehaviour {
 		if (Cage.pickpatient) {
 
 		
-			yes = true;
+			walking = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target);
 			float step = .5f;
@@ -43,7 +43,7 @@ public class passengermvmnt : MonoBehaviour {
 
 		
 			Cage.drop = false;
-			yes = true;
+			walking = true;
 			helicoptercontrol.SetActive (false);
 			transform.LookAt (target1);
 			float step = .5f;
@@ -55,7 +55,7 @@ public class passengermvmnt : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		anim.SetBool ("Walk", yes);
+		anim.SetBool ("Walk", walking);
 	}
 
 	IEnumerator OnTriggerEnter(Collider col)

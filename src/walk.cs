@@ -6,7 +6,7 @@ public class walk : MonoBehaviour {
     public float speed;
     public Animator anim;
 
-    bool yes = true;
+    bool walking = true;
     // Use this for initialization
     void Start ()
     {
@@ -16,7 +16,7 @@ public class walk : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        anim.SetBool("Walk", yes);
+        anim.SetBool("Walk", walking);
         transform.LookAt(target);
         float step = .5f;
         transform.position = Vector3.MoveTowards(transform.position, target.position, step);
